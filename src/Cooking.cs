@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Cooking : MonoBehaviour {
+
+	public int materialNumber;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CreateYukkuri : MonoBehaviour {
+
+	public int roomNumber;
+}
