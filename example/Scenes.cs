@@ -9,6 +9,7 @@ public static partial class Scenes {
 
 	public static void Register () {
 		Application.RegisterLevel ("garden", Garden);
+		Application.RegisterLevel ("belt", Belt);
 	}
 
 	static GameObject Obj (string name, float x = 0, float y = 0, float z = 0, Transform parent = null, string tag = null) {
@@ -71,7 +72,7 @@ public static partial class Scenes {
 	}
 
 	static GameObject Camera (float x, float y, float z, Transform parent = null) {
-		GameObject cam = Obj ("Main Camera", x, y, z, parent, "MainCamera");
+		GameObject cam = Obj ("MainCamera", x, y, z, parent, "MainCamera");
 		cam.AddComponent<UnityEngine.Camera> ();
 		return cam;
 	}

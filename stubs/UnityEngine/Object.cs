@@ -251,7 +251,7 @@ namespace UnityEngine
 			for (Type t = from.GetType (); t != typeof (Component); t = t.BaseType) {
 				bool engine = t.Assembly == typeof (Component).Assembly;
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || f.IsInitOnly || (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField> () == null)) {
+					if (f.Attributes.HasFlag (FieldAttributes.NotSerialized) || f.IsInitOnly || (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField> () == null)) {
 						continue;
 					}
 					f.SetValue (this, f.GetValue (from));
