@@ -10,6 +10,7 @@ public static partial class Scenes {
 	public static void Register () {
 		Application.RegisterLevel ("garden", Garden);
 		Application.RegisterLevel ("belt", Belt);
+		Application.RegisterLevel ("Restaurant01", Kitchen);
 	}
 
 	static GameObject Obj (string name, float x = 0, float y = 0, float z = 0, Transform parent = null, string tag = null) {

@@ -4,7 +4,7 @@ public class FireSwitch : MonoBehaviour {
 
 	public float fireTime;
 	public GameObject fire01, fire02, fire03, torch;
-	public GameObject fireObj;
+	public GameObject fireObj01, fireObj02, fireObj03;
 	public GameObject torchObj;
 
 	void Update () {
@@ -23,9 +23,9 @@ public class FireSwitch : MonoBehaviour {
 		// A click lights the fire, or puts it out when it is lit.
 		if (torch == null) {
 			torch = Instantiate (torchObj);
-			fire01 = Instantiate (fireObj);
-			fire02 = Instantiate (fireObj);
-			fire03 = Instantiate (fireObj);
+			fire01 = Instantiate (fireObj01);
+			fire02 = Instantiate (fireObj02);
+			fire03 = Instantiate (fireObj03);
 		} else {
 			Destroy (torch);
 			Destroy (fire01);
