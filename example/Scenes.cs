@@ -11,6 +11,9 @@ public static partial class Scenes {
 		Application.RegisterLevel ("garden", Garden);
 		Application.RegisterLevel ("belt", Belt);
 		Application.RegisterLevel ("Restaurant01", Kitchen);
+		Application.RegisterLevel ("house", () => House (0));
+		Application.RegisterLevel ("JpRoom", () => House (50));
+		Application.RegisterLevel ("KidsRoom", () => House (51));
 	}
 
 	static GameObject Obj (string name, float x = 0, float y = 0, float z = 0, Transform parent = null, string tag = null) {
