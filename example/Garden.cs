@@ -15,7 +15,7 @@ public static partial class Scenes {
 		Box (Obj ("Ground"), 60, 1, 60, layer: groundLayer);
 		GameObject water = Obj ("Water", 0, 0, 30, tag: "Water");
 		Audio (water);
-		Box (water, 60, 1, 10, layer: waterLayer);
+		Box (water, 60, 1, 10, true, waterLayer);
 		foreach (string kind in kinds) {
 			Obj ("Parent" + kind);
 			Obj ("ParentFlower" + kind);
@@ -24,7 +24,7 @@ public static partial class Scenes {
 
 		GameObject naki = Sound ("Naki"), eat = Sound ("EatSound"), himei = Sound ("Himei");
 		GameObject waterSound = Prefab ("WaterSound");
-		Audio (waterSound);
+		Audio (waterSound, Clip ("WaterSound", 3));
 		waterSound.AddComponent<DestroyWater> ().randomKill = true;
 		GameObject waterSound00 = Prefab ("WaterSound00");
 		Audio (waterSound00);

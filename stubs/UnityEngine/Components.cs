@@ -94,8 +94,14 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
 		public float pitch = 1f;
+		float level = 1f;
+
+		// Kept within 0 and 1, as in Unity.
+		public float volume {
+			get => level;
+			set => level = Math.Clamp (value, 0f, 1f);
+		}
 		[NonSerialized] double playedAt = double.NaN;
 		[NonSerialized] AudioClip playedClip;
 
