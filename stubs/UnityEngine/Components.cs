@@ -135,7 +135,6 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Renderer
 	{
-		public Sprite sprite;
 		public Color color = Color.white;
 	}
 
@@ -161,7 +160,6 @@ namespace UnityEngine
 		}
 
 		public void SetPixel (int x, int y, Color color) => pixels[y * width + x] = color;
-		public Color GetPixel (int x, int y) => pixels[y * width + x];
 		public void Apply () { }
 	}
 
