@@ -123,7 +123,6 @@ namespace UnityEngine
 			string name = pending;
 			pending = null;
 			GameObject.DestroyForLoad ();
-			Physics.Forget ();
 			loadedLevelName = name;
 			if (builders.TryGetValue (name, out Action build)) {
 				build ();

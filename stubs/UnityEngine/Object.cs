@@ -174,43 +174,37 @@ namespace UnityEngine
 		// prefab (kept as an inactive object) is active. Awake then runs on the copy.
 		internal static GameObject Clone (GameObject original)
 		{
-			var map = new Dictionary<Object, Object> ();
-			GameObject copy = CloneTree (original, map);
+			var made = new List<Component> ();
+			GameObject copy = CloneTree (original, made);
 			copy.name = original.name + "(Clone)";
 			copy.active = true;
 			copy.transform.localPosition = original.transform.position;
 			copy.transform.localRotation = original.transform.rotation;
-			foreach (var pair in map) {
-				if (pair.Key is Component from && !(from is Transform)) {
-					((Component)pair.Value).CopyFrom (from);
-				}
-			}
-			foreach (var pair in map.ToList ()) {
-				if (pair.Value is Component c && c.gameObject.activeInHierarchy) {
+			foreach (Component c in made) {
+				if (c.gameObject.activeInHierarchy) {
 					c.Awaken ();
 				}
 			}
 			return copy;
 		}
 
-		static GameObject CloneTree (GameObject source, Dictionary<Object, Object> map)
+		static GameObject CloneTree (GameObject source, List<Component> made)
 		{
 			var copy = new GameObject (source.name) { tag = source.tag, layer = source.layer, active = source.active };
-			map[source] = copy;
-			map[source.transform] = copy.transform;
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localRotation = source.transform.localRotation;
 			copy.transform.localScale = source.transform.localScale;
 			foreach (Component c in source.components) {
 				if (!(c is Transform) && !c.destroyed) {
-					var made = (Component)Activator.CreateInstance (c.GetType (), true);
-					made.Attach (copy);
-					copy.components.Add (made);
-					map[c] = made;
+					var component = (Component)Activator.CreateInstance (c.GetType (), true);
+					component.Attach (copy);
+					copy.components.Add (component);
+					component.CopyFrom (c);
+					made.Add (component);
 				}
 			}
 			foreach (Transform child in source.transform.children) {
-				CloneTree (child.gameObject, map).transform.SetParentKeepingLocal (copy.transform);
+				CloneTree (child.gameObject, made).transform.SetParentKeepingLocal (copy.transform);
 			}
 			return copy;
 		}

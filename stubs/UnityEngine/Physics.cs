@@ -73,8 +73,6 @@ namespace UnityEngine
 				b.gameObject.SendMessage ("OnCollision" + phase, new Collision (a.gameObject));
 			}
 		}
-
-		internal static void Forget () => touching.RemoveWhere (p => !p.Item1 || !p.Item2);
 	}
 
 	public static class Physics2D
