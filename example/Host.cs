@@ -122,7 +122,8 @@ public static class Host {
 		}
 	}
 
-	static System.Collections.Generic.IEnumerable<Transform> All (Transform t) =>
+	// The object and everything under it.
+	public static System.Collections.Generic.IEnumerable<Transform> All (Transform t) =>
 		new[] { t }.Concat (Enumerable.Range (0, t.childCount).SelectMany (i => All (t.GetChild (i))));
 
 	static bool Simple (object v) => v == null || v is IConvertible || v is Vector3 || v is Vector2 || v is Color || v is LayerMask || v is UnityEngine.Object || v is Array;

@@ -34,8 +34,5 @@ public abstract class SceneTest {
 	protected static T Get<T> (string name) => GameObject.Find (name).GetComponent<T> ();
 
 	protected static IEnumerable<GameObject> All (string name) =>
-		GameObject.roots.SelectMany (r => Tree (r.transform)).Where (t => t.name == name).Select (t => t.gameObject).ToList ();
-
-	static IEnumerable<Transform> Tree (Transform t) =>
-		new[] { t }.Concat (Enumerable.Range (0, t.childCount).SelectMany (i => Tree (t.GetChild (i))));
+		GameObject.roots.SelectMany (r => Host.All (r.transform)).Where (t => t.name == name).Select (t => t.gameObject).ToList ();
 }

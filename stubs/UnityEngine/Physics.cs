@@ -11,7 +11,7 @@ namespace UnityEngine
 	{
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
 
-		static IEnumerable<Collider> live => GameObject.all.Where (g => g.activeInHierarchy)
+		static List<Collider> live => GameObject.all.Where (g => g.activeInHierarchy)
 			.SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.enabled && !c.destroyed).ToList ();
 
 		static (Vector3 center, Vector3 half) Box (Collider c)
@@ -44,14 +44,14 @@ namespace UnityEngine
 		// trigger messages when either is a trigger, the collision messages otherwise.
 		internal static void Contacts ()
 		{
-			List<Collider> colliders = live.ToList ();
+			List<Collider> colliders = live;
 			var now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
 					if (a.gameObject != b.gameObject && Overlap (a, b)) {
 						now.Add ((a, b));
-						Send (a, b, touching.Contains ((a, b)) || touching.Contains ((b, a)) ? "Stay" : "Enter");
+						Send (a, b, touching.Contains ((a, b)) ? "Stay" : "Enter");
 					}
 				}
 			}
