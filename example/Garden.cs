@@ -12,10 +12,12 @@ public static partial class Scenes {
 		music.music02 = Clip ("Music02", 3);
 		music.music03 = Clip ("Music03", 4);
 		music.music04 = Clip ("Music04", 5);
-		Box (Obj ("Ground"), 60, 1, 60, layer: groundLayer);
-		GameObject water = Obj ("Water", 0, 0, 30, tag: "Water");
+		// The ground's top and the water stand above y = 3, below which DropStopper sends
+		// everything back up.
+		Box (Obj ("Ground", 0, 2.5f, 0), 60, 1, 60, layer: groundLayer);
+		GameObject water = Obj ("Water", 0, 3, 35, tag: "Water");
 		Audio (water);
-		Box (water, 60, 1, 10, true, waterLayer);
+		Box (water, 60, 2, 10, true, waterLayer);
 		foreach (string kind in kinds) {
 			Obj ("Parent" + kind);
 			Obj ("ParentFlower" + kind);
@@ -71,7 +73,7 @@ public static partial class Scenes {
 		Audio (guiCake);
 		GameObject[] cakes = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
-			Box (cakes[i] = Prefab ("Cake0" + (i + 1)), layer: esaLayer);
+			Box (cakes[i] = Prefab ("Cake0" + (i + 1), "Food"), layer: esaLayer);
 		}
 		esa.esa01 = cakes[0];
 		esa.esa02 = cakes[1];

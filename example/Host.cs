@@ -13,9 +13,13 @@ public static class Host {
 
 	public const float frame = 0.02f;
 	public static TextWriter output = Console.Out;
+	static bool loaded;
 
 	static Host () {
-		SceneManager.sceneLoaded += name => output.WriteLine ("level: " + name);
+		SceneManager.sceneLoaded += name => {
+			output.WriteLine ("level: " + name);
+			loaded = true;
+		};
 	}
 
 	public static void Run (TextReader input) {
@@ -36,6 +40,7 @@ public static class Host {
 		if (w.Length == 0 || w[0].StartsWith ("#")) {
 			return;
 		}
+		loaded = false;
 		try {
 			switch (w[0] + "/" + w.Length) {
 			case "load/2":
@@ -48,12 +53,21 @@ public static class Host {
 			case "click/2":
 				Named (w[1]).SendMessage ("OnMouseDown");
 				Input.Click (0);
+				StartLoaded ();
 				break;
 			case "button/2":
 				Named (w[1]).SendMessage ("OnMouseDownUI");
+				StartLoaded ();
 				break;
 			case "move/5":
 				Named (w[1]).transform.position = new Vector3 (Number (w[2]), Number (w[3]), Number (w[4]));
+				break;
+			case "turn/5":
+				Named (w[1]).transform.rotation = Quaternion.Euler (Number (w[2]), Number (w[3]), Number (w[4]));
+				break;
+			case "destroy/2":
+				UnityEngine.Object.Destroy (Named (w[1]));
+				PlayerLoop.RunFrame (frame);
 				break;
 			case "mouse/3" when w[1] == "down" || w[1] == "up":
 				Input.SetMouseButton (int.Parse (w[2]), w[1] == "down");
@@ -89,6 +103,13 @@ public static class Host {
 		}
 	}
 
+	// A click that loaded a level runs one frame, as load does, so the new scene has started.
+	static void StartLoaded () {
+		if (loaded) {
+			PlayerLoop.RunFrame (frame);
+		}
+	}
+
 	static float Number (string s) => float.Parse (s, CultureInfo.InvariantCulture);
 
 	static GameObject Named (string name) => GameObject.Find (name) ?? throw new ArgumentException ("no active object named " + name);
@@ -108,19 +129,33 @@ public static class Host {
 			throw new ArgumentException ("no object named " + name);
 		}
 		foreach (Transform t in found) {
-			output.WriteLine ($"{Path (t)}  tag {t.tag}  active {t.gameObject.activeInHierarchy}  position {t.position}  scale {t.localScale}  children {t.childCount}");
+			output.WriteLine ($"{Path (t)}  tag {t.tag}  active {t.gameObject.activeInHierarchy}  position {t.position}  rotation {Euler (t.rotation)}  scale {t.localScale}  children {t.childCount}");
 			foreach (Component c in t.gameObject.GetComponents<Component> ().Where (c => !(c is Transform))) {
 				var values = c.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)
 					.Select (f => (f.Name, f.GetValue (c)))
 					.Concat (c.GetType ().GetProperties (BindingFlags.Instance | BindingFlags.Public)
 						.Where (p => p.DeclaringType != typeof (Component) && p.DeclaringType != typeof (UnityEngine.Object) && p.GetIndexParameters ().Length == 0)
 						.Select (p => (p.Name, p.GetValue (c))))
+					.Concat (c is Animator a ? a.integers.Select (p => (p.Key, (object)p.Value)) : Enumerable.Empty<(string, object)> ())
 					.Where (v => Simple (v.Item2))
 					.Select (v => v.Item1 + "=" + Text (v.Item2));
 				output.WriteLine ("  " + c.GetType ().Name + ": " + string.Join (", ", values));
 			}
 		}
 	}
+
+	// Unity's Euler angles of a rotation (about z, then x, then y), each from 0 to 360.
+	static Vector3 Euler (Quaternion q) {
+		double sinX = 2 * (q.w * q.x - q.y * q.z), m10 = 2 * (q.x * q.y + q.w * q.z), m11 = 1 - 2 * (q.x * q.x + q.z * q.z);
+		double cosX = Math.Sqrt (m10 * m10 + m11 * m11);
+		if (cosX < 1e-3) {
+			// Facing straight up or down: the whole turn about the vertical is yaw.
+			return new Vector3 (Degrees (Math.Atan2 (sinX, cosX)), Degrees (Math.Atan2 (2 * (q.w * q.y - q.x * q.z), 1 - 2 * (q.y * q.y + q.z * q.z))), 0f);
+		}
+		return new Vector3 (Degrees (Math.Atan2 (sinX, cosX)), Degrees (Math.Atan2 (2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))), Degrees (Math.Atan2 (m10, m11)));
+	}
+
+	static float Degrees (double radians) => (float)((Math.Round (radians * 180 / Math.PI, 3) % 360 + 360) % 360);
 
 	// The object and everything under it.
 	public static System.Collections.Generic.IEnumerable<Transform> All (Transform t) =>
@@ -130,6 +165,7 @@ public static class Host {
 
 	static string Text (object v) => v switch {
 		null => "null",
+		Material m => m.name + " " + m.color,
 		UnityEngine.Object o => o ? o.name : "null",
 		Array a => "[" + a.Length + "]",
 		float f => f.ToString ("0.###", CultureInfo.InvariantCulture),

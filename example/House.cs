@@ -20,7 +20,7 @@ public static partial class Scenes {
 		for (int n = 0; n < 3; n++) {
 			GameObject y = Obj ("HouseYukkuri", -3 + 3 * n, 0.5f, 3, create.transform, "Yukkuri");
 			HouseYMove traits = y.AddComponent<HouseYMove> ();
-			traits.myId = n + 1;
+			traits.myId = n;
 			traits.myNumber = n;
 			traits.taichou = 1f + n;
 			traits.kashikoi = n == 1;
@@ -29,7 +29,8 @@ public static partial class Scenes {
 			traits.oldHat = n % 2;
 			Box (y);
 		}
-		int[] doors = { 0, 1, 2, 3, 4, 5, 6, 999, 1000 };
+		// Door1 leads from a room to the hall, the others from the hall.
+		int[] doors = roomNumber == 0 ? new[] { 0, 2, 3, 4, 5, 6, 999, 1000 } : new[] { 1, 999, 1000 };
 		for (int i = 0; i < doors.Length; i++) {
 			GameObject door = Obj ("Door" + doors[i], i - 4, 1, 6);
 			door.AddComponent<GuiDoor> ().myNumber = doors[i];
@@ -38,9 +39,9 @@ public static partial class Scenes {
 
 		GameObject itemMaster = Obj ("ItemMaster", tag: "ItemMaster");
 		itemMaster.AddComponent<Item1master> ();
-		GuiDropItem ball = Button ("ButtonBall", Thrown ("Ball")), bomb = Button ("ButtonBomb", Thrown ("BombHouse"));
-		Button ("ButtonEsa01", Thrown ("Esa01")).esa01 = true;
-		Button ("ButtonEsa02", Thrown ("Esa02")).esa02 = true;
+		GuiDropItem ball = Button ("ButtonBall", Thrown ("Ball", 2)), bomb = Button ("ButtonBomb", Thrown ("BombHouse"));
+		Button ("ButtonEsa01", Thrown ("Esa01", 2)).esa01 = true;
+		Button ("ButtonEsa02", Thrown ("Esa02", 2)).esa02 = true;
 		ball.ball = true;
 		bomb.bomb = true;
 		bomb.dropObj.AddComponent<BombHouse> ().countDown = 3f;
@@ -86,21 +87,22 @@ public static partial class Scenes {
 
 		GameObject food = Prefab ("Food");
 		food.transform.localScale = new Vector3 (2, 2, 2);
-		YukkuriFood auto = Obj ("FoodAuto", -6, 0, -4).AddComponent<YukkuriFood> ();
-		auto.autoStart = true;
-		auto.foodObj = food;
+		// FoodLocked comes first, so its food is the first "Food(Clone)".
 		YukkuriFood locked = Obj ("FoodLocked", -3, 0, -4).AddComponent<YukkuriFood> ();
 		locked.autoStart = true;
 		locked.lockFood = true;
 		locked.foodObj = food;
+		YukkuriFood auto = Obj ("FoodAuto", -6, 0, -4).AddComponent<YukkuriFood> ();
+		auto.autoStart = true;
+		auto.foodObj = food;
 		Obj ("FoodClick", 0, 0, -4).AddComponent<YukkuriFood> ().foodObj = food;
 		for (int i = 0; i < 2; i++) {
 			GameObject dango = Obj ("Dango", 4 + i, 0, -4);
 			YukkuriDango chirp = dango.AddComponent<YukkuriDango> ();
 			dango.AddComponent<Animator> ();
 			Audio (dango);
-			chirp.sound01 = Clip ("Chirp01", 0.5f);
-			chirp.sound02 = Clip ("Chirp02", 0.5f);
+			chirp.sound01 = Clip ("Chirp01", 3);
+			chirp.sound02 = Clip ("Chirp02", 3);
 		}
 
 		GameObject swing = Obj ("Door", 6, 1, 0);
@@ -121,8 +123,9 @@ public static partial class Scenes {
 	}
 
 	// A thrown item's prefab, with a Rigidbody.
-	static GameObject Thrown (string name) {
+	static GameObject Thrown (string name, float scale = 1) {
 		GameObject item = Prefab (name);
+		item.transform.localScale = new Vector3 (scale, scale, scale);
 		item.AddComponent<Rigidbody> ();
 		return item;
 	}

@@ -21,8 +21,8 @@ public static partial class Scenes {
 		Box (pot, trigger: true);
 		var fires = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			// The first stands under the pot, the others under the other burners.
-			fires[i] = Obj ("Fire0" + (i + 1), 15 - 15 * i, 2.5f, 0, tag: "FlyPanFire");
+			// The first overlaps the pot's bottom, the others stand under the other burners.
+			fires[i] = Obj ("Fire0" + (i + 1), 15 - 15 * i, 3f, 0, tag: "FlyPanFire");
 			Box (fires[i], 2, 1, 1, trigger: true);
 			fires[i].SetActive (false);
 		}

@@ -267,19 +267,21 @@ public class GuiDoor : MonoBehaviour {
 												}
 												
 											} else {
-												// A creature with no id only reserves a hall id in
-												// capMyId; the slot is not marked taken here.
+												// A creature with no id only reserves an id of the
+												// target room in capMyId; the slot is not marked
+												// taken here.
 												PlayerPrefs.SetInt("capMyId",0);
 												int i = 0;
 												int ii=0;
-												for(i=1;i<=20 && ii==0;i++){
+												int room = myNumber == 5 ? 20 : myNumber == 6 ? 40 : 0;
+												for(i=room+1;i<=room+20 && ii==0;i++){
 													if(PlayerPrefs.GetInt("myId"+i)==0){
 														PlayerPrefs.SetInt("capMyId", i);
 														ii=1;
 													}
 												}
 												if(maxnum==40 &&ii==0){
-													for(i=61;i<=80 && ii==0;i++){
+													for(i=room+61;i<=room+80 && ii==0;i++){
 														if(PlayerPrefs.GetInt("myId"+i)==0){
 															PlayerPrefs.SetInt("capMyId", i);
 															ii=1;

@@ -62,7 +62,7 @@ public class EffectsTests : SceneTest {
 
 	[Fact]
 	public void AWaterSoundHasARandomPitchFadesAtRandomAndEndsWithItsClip () {
-		Run ("load garden", "click Drop", "wait 0.02", "move Reimu(Clone) 0 0 30", "wait 0.04");
+		Run ("load garden", "click Drop", "wait 0.02", "move Reimu(Clone) 0 3.5 35", "wait 0.04");
 		AudioSource sound = Find ("WaterSound(Clone)").GetComponent<AudioSource> ();
 		Assert.InRange (sound.pitch, 1f, 2f);
 		var volumes = new HashSet<float> ();

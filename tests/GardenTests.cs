@@ -61,8 +61,8 @@ public class GardenTests : SceneTest {
 	}
 
 	[Fact]
-	public void ABombSetsACreatureBurningAndGoesAfterTwoSeconds () {
-		Run ("load garden", "click Drop", "click Bomb", "click Bomb", "wait 0.02");
+	public void ABombSetsACreatureOrACakeBurningAndGoesAfterTwoSeconds () {
+		Run ("load garden", "click Drop", "click GuiCake", "click Bomb", "click Bomb", "wait 0.02");
 		Transform bombs = Find ("BombParent").transform;
 		Assert.Equal (1, bombs.childCount);
 		Vector3 at = bombs.GetChild (0).position;
@@ -78,9 +78,45 @@ public class GardenTests : SceneTest {
 		Assert.NotNull (creature.transform.Find ("BombTorch(Clone)"));
 		Assert.True (y.actionType >= 6);
 		Assert.True (y.namidaTime >= 9f);
+		GameObject cake = Get<Esa> ("GuiCake").esa;
+		bombs.GetChild (0).position = cake.transform.position;
+		Run ("wait 0.04");
+		Assert.NotNull (cake.transform.Find ("BombTorch(Clone)"));
 		Run ("wait 2");
 		Assert.Equal (0, bombs.childCount);
 		Assert.Equal (0, Get<TorchCount> ("BombParent").count);
+	}
+
+	[Fact]
+	public void OnTheGroundACreatureHopsAndChatters () {
+		Run ("load garden", "click Drop", "wait 0.02");
+		YukkuriMove y = Find ("Reimu(Clone)").GetComponent<YukkuriMove> ();
+		y.taichou = 1.5f;
+		bool hopped = false, chattered = false;
+		Run ("move Reimu(Clone) 0 3.5 0");
+		for (int i = 0; i < 500 && !(hopped && chattered); i++) {
+			Run ("wait 0.02");
+			Assert.Single (y.grounded);
+			hopped |= y.GetComponent<Rigidbody> ().velocity.y == 5f;
+			chattered |= y.GetComponent<AudioSource> ().clip == y.clip01 || y.GetComponent<AudioSource> ().clip == y.clip02;
+		}
+		Assert.True (hopped && chattered);
+		Assert.Equal (3.5f, y.transform.position.y);
+	}
+
+	[Fact]
+	public void InTheWaterACreatureSplashesTiresAndDrowns () {
+		Run ("load garden", "click Drop", "wait 0.02", "move Reimu(Clone) 0 3.5 35", "wait 1");
+		YukkuriMove y = Find ("Reimu(Clone)").GetComponent<YukkuriMove> ();
+		Assert.Equal (new Vector3 (0, 3.5f, 35), y.transform.position);
+		Assert.Equal (10f, y.GetComponent<Rigidbody> ().velocity.y);
+		Assert.True (All ("WaterSound(Clone)").Count () >= 2);
+		Assert.NotEmpty (All ("Naki(Clone)"));
+		Assert.Equal (Find ("ParentReimu").transform, y.transform.parent);
+		Run ("wait 20");
+		Assert.Equal (60f, y.jumyou);
+		Assert.Equal (17, y.actionType);
+		Assert.Null (y.transform.parent);
 	}
 
 	[Fact]

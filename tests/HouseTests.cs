@@ -25,14 +25,28 @@ public class HouseTests : SceneTest {
 	[Fact]
 	public void TheJpRoomDoorTakesTheCarriedCreatureToTheFirstFreeRoomId () {
 		Run ("load house", "pref myId1 1", "pref myId21 21", "wait 2");
-		Carry ();
+		Find ("CreateYukkuri").transform.GetChild (1).gameObject.SendMessage ("OnMouseDown");
 		Run ("click Door5");
 		Assert.Equal ("JpRoom", Application.loadedLevelName);
 		Assert.Equal (0, PlayerPrefs.GetInt ("myId1"));
 		Assert.Equal (22, PlayerPrefs.GetInt ("capMyId"));
-		Assert.Equal (0, PlayerPrefs.GetInt ("capMyNumber"));
-		Assert.Equal (1f, PlayerPrefs.GetFloat ("capTaichou"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("capMyNumber"));
+		Assert.Equal (2f, PlayerPrefs.GetFloat ("capTaichou"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("yukkuriCount"));
+	}
+
+	[Fact]
+	public void ACreatureWithoutAnIdReservesAFreeIdOfWhereItGoes () {
+		Run ("load house", "pref myId21 21", "wait 2", "click HouseYukkuri", "click Door5");
+		Assert.Equal (22, PlayerPrefs.GetInt ("capMyId"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("myId22"));
+		Run ("load house", "pref myId1 1", "wait 2", "click HouseYukkuri", "click Door0");
+		Assert.Equal (2, PlayerPrefs.GetInt ("capMyId"));
+		for (int i = 1; i <= 80; i++) {
+			PlayerPrefs.SetInt ("myId" + i, i);
+		}
+		Run ("load house", "wait 2", "click HouseYukkuri", "click Door0");
+		Assert.InRange (PlayerPrefs.GetInt ("capMyId"), 1, 20);
 	}
 
 	[Fact]
@@ -71,13 +85,13 @@ public class HouseTests : SceneTest {
 
 	[Fact]
 	public void TheForestDoorSavesTheCreatureAndPicksTheForestByTheHour () {
-		Run ("load house", "pref myId3 3", "wait 2");
+		Run ("load house", "pref myId2 2", "wait 2");
 		Find ("CreateYukkuri").transform.GetChild (2).gameObject.SendMessage ("OnMouseDown");
 		Run ("click Door0");
 		int hour = DateTime.Now.Hour;
 		Assert.Equal (hour >= 4 && hour <= 11 ? "forest" : hour >= 12 && hour <= 17 ? "forestSunset" : "forestNight", Application.loadedLevelName);
-		Assert.Equal (3, PlayerPrefs.GetInt ("capMyId"));
-		Assert.Equal (0, PlayerPrefs.GetInt ("myId3"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("capMyId"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("myId2"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("capJusei"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("yukkuriCount"));
 	}
@@ -107,7 +121,7 @@ public class HouseTests : SceneTest {
 		Assert.Single (All ("Esa01(Clone)"));
 		Assert.Equal (new Vector3 (0, 0, 10), first.GetComponent<Rigidbody> ().velocity);
 		Assert.Equal (Find ("MainCamera").transform.position, first.transform.position);
-		Assert.Equal (1f, items.scale);
+		Assert.Equal (2f, items.scale);
 		Assert.True (Get<AudioSource> ("ButtonEsa01").isPlaying);
 		Run ("wait 0.5", "button ButtonEsa01", "button ButtonBall", "wait 0.02");
 		Assert.True (first == null);
@@ -200,8 +214,7 @@ public class HouseTests : SceneTest {
 		food.transform.localScale = new Vector3 (5, 5, 5);
 		Run ("wait 0.02");
 		Assert.Equal (new Vector3 (2, 2, 2), food.transform.localScale);
-		UnityEngine.Object.Destroy (food);
-		Run ("wait 0.04");
+		Run ("destroy Food(Clone)", "wait 0.02");
 		Assert.Equal (1, locked.childCount);
 		Assert.NotEqual (food, locked.GetChild (0).gameObject);
 		Run ("click FoodClick");
@@ -211,15 +224,21 @@ public class HouseTests : SceneTest {
 	}
 
 	[Fact]
-	public void DangoChirpAtTheirPitch () {
+	public void DangoChirpAtTheirPitchNeverOverAChirpStillPlaying () {
 		Run ("load house");
 		AudioSource[] chirps = All ("Dango").Select (g => g.GetComponent<AudioSource> ()).ToArray ();
+		int[] playing = new int[chirps.Length];
 		int heard = 0;
-		for (int i = 0; i < 300; i++) {
+		for (int i = 0; i < 500; i++) {
 			Run ("wait 0.02");
-			foreach (AudioSource a in chirps.Where (a => a.isPlaying)) {
-				heard++;
-				Assert.Equal (a.clip.name == "Chirp01" ? 2.5f : 3f, a.pitch);
+			for (int j = 0; j < chirps.Length; j++) {
+				playing[j] = chirps[j].isPlaying ? playing[j] + 1 : 0;
+				if (playing[j] > 0) {
+					heard++;
+					Assert.Equal (chirps[j].clip.name == "Chirp01" ? 2.5f : 3f, chirps[j].pitch);
+					// A 3 s clip restarted before its end would play on for longer.
+					Assert.InRange (playing[j], 1, 151);
+				}
 			}
 		}
 		Assert.True (heard > 0);
@@ -230,8 +249,7 @@ public class HouseTests : SceneTest {
 		Run ("load house", "wait 0.02");
 		Transform door = Find ("Door").transform;
 		Assert.Equal (Quaternion.Euler (0, 90, 0).y, door.rotation.y, 4);
-		door.rotation = Quaternion.identity;
-		Run ("move Player 6 1 0", "wait 1", "move Player 0 1 0", "wait 1.4");
+		Run ("turn Door 0 0 0", "move Player 6 1 0", "wait 1", "move Player 0 1 0", "wait 1.4");
 		Assert.Equal (0f, door.rotation.y);
 		Run ("wait 0.2");
 		Assert.Equal (Quaternion.Euler (0, 90, 0).y, door.rotation.y, 4);
@@ -243,7 +261,7 @@ public class HouseTests : SceneTest {
 		Assert.Equal (-6f, Find ("BerandaR").transform.position.x);
 		Assert.Equal (6f, Find ("BerandaL").transform.position.x);
 		Assert.Equal (1, PlayerPrefs.GetInt ("berandaR"));
-		Run ("load house", "wait 0.02");
+		Run ("load JpRoom", "click Door1000");
 		Assert.Equal (-6f, Find ("BerandaR").transform.position.x);
 		Run ("click BerandaHandleR");
 		Assert.Equal (-2f, Find ("BerandaR").transform.position.x);

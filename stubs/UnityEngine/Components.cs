@@ -53,7 +53,6 @@ namespace UnityEngine
 	public class Collider2D : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 		public Vector2 size = new Vector2 (1, 1);
 	}
 
@@ -69,7 +68,8 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		[NonSerialized] readonly Dictionary<string, int> integers = new Dictionary<string, int> ();
+		// For the host: the integer parameters.
+		[NonSerialized] public readonly Dictionary<string, int> integers = new Dictionary<string, int> ();
 		[NonSerialized] readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 		public float speed = 1f;
 
@@ -129,7 +129,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material material;
 	}
 

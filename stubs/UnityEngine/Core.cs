@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal static double exactTime;
 
 		public static float deltaTime { get; private set; }
-		public static float time => (float)exactTime;
 		public static int frameCount { get; private set; }
 
 		internal static void Advance (float seconds)
