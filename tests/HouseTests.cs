@@ -6,8 +6,9 @@ using Xunit;
 
 public class HouseTests : SceneTest {
 
-	HouseYMove Carry () {
-		Run ("click HouseYukkuri");
+	// The player carries that child of CreateYukkuri, as a click on it does.
+	HouseYMove Carry (int child = 0) {
+		Find ("CreateYukkuri").transform.GetChild (child).gameObject.SendMessage ("OnMouseDown");
 		return Get<PlayerMove> ("Player").yukkuri.GetComponent<HouseYMove> ();
 	}
 
@@ -25,7 +26,7 @@ public class HouseTests : SceneTest {
 	[Fact]
 	public void TheJpRoomDoorTakesTheCarriedCreatureToTheFirstFreeRoomId () {
 		Run ("load house", "pref myId1 1", "pref myId21 21", "wait 2");
-		Find ("CreateYukkuri").transform.GetChild (1).gameObject.SendMessage ("OnMouseDown");
+		Carry (1);
 		Run ("click Door5");
 		Assert.Equal ("JpRoom", Application.loadedLevelName);
 		Assert.Equal (0, PlayerPrefs.GetInt ("myId1"));
@@ -56,8 +57,7 @@ public class HouseTests : SceneTest {
 			PlayerPrefs.SetInt ("myId" + i, i);
 		}
 		Run ("load house", "wait 2");
-		HouseYMove y = Find ("CreateYukkuri").transform.GetChild (1).GetComponent<HouseYMove> ();
-		y.gameObject.SendMessage ("OnMouseDown");
+		Carry (1);
 		Run ("click Door6");
 		Assert.Equal ("KidsRoom", Application.loadedLevelName);
 		Assert.Equal (101, PlayerPrefs.GetInt ("capMyId"));
@@ -86,7 +86,7 @@ public class HouseTests : SceneTest {
 	[Fact]
 	public void TheForestDoorSavesTheCreatureAndPicksTheForestByTheHour () {
 		Run ("load house", "pref myId2 2", "wait 2");
-		Find ("CreateYukkuri").transform.GetChild (2).gameObject.SendMessage ("OnMouseDown");
+		Carry (2);
 		Run ("click Door0");
 		int hour = DateTime.Now.Hour;
 		Assert.Equal (hour >= 4 && hour <= 11 ? "forest" : hour >= 12 && hour <= 17 ? "forestSunset" : "forestNight", Application.loadedLevelName);
@@ -181,8 +181,7 @@ public class HouseTests : SceneTest {
 	public void FeedingTurnsTheCarriedCreatureToThePlayerAndEatingRemovesIt () {
 		Run ("load house", "wait 0.02", "button GuiEsa", "button GuiEat", "wait 0.02");
 		Assert.Equal (3, Find ("CreateYukkuri").transform.childCount);
-		HouseYMove y = Find ("CreateYukkuri").transform.GetChild (2).GetComponent<HouseYMove> ();
-		y.gameObject.SendMessage ("OnMouseDown");
+		HouseYMove y = Carry (2);
 		Run ("button GuiEsa", "wait 0.02");
 		Assert.Equal (0f, y.kuufukuTime);
 		Vector3 toHead = (Find ("Head").transform.position - y.transform.position).normalized;
