@@ -21,7 +21,7 @@ namespace UnityEngine
 			return (c.transform.position, new Vector3 (Math.Abs (s.x), Math.Abs (s.y), Math.Abs (s.z)) / 2f);
 		}
 
-		static float Gap (float p, float center, float half) => Math.Max (Math.Abs (p - center) - half, 0f);
+		internal static float Gap (float p, float center, float half) => Math.Max (Math.Abs (p - center) - half, 0f);
 
 		// The colliders on the mask's layers that the sphere touches.
 		public static Collider[] OverlapSphere (Vector3 position, float radius, int layerMask)
@@ -84,8 +84,7 @@ namespace UnityEngine
 				.SelectMany (g => g.components.OfType<Collider2D> ()).Where (c => c.enabled && !c.destroyed)
 				.FirstOrDefault (c => {
 					Vector3 p = c.transform.position, s = c.transform.lossyScale;
-					float dx = Math.Max (Math.Abs (point.x - p.x) - Math.Abs (c.size.x * s.x) / 2f, 0f);
-					float dy = Math.Max (Math.Abs (point.y - p.y) - Math.Abs (c.size.y * s.y) / 2f, 0f);
+					float dx = Physics.Gap (point.x, p.x, Math.Abs (c.size.x * s.x) / 2f), dy = Physics.Gap (point.y, p.y, Math.Abs (c.size.y * s.y) / 2f);
 					return dx * dx + dy * dy <= radius * radius;
 				});
 		}
