@@ -16,11 +16,18 @@ public static partial class Scenes {
 		Camera (0, 2.5f, 0, view.transform).AddComponent<SkysSystem> ();
 
 		GameObject create = Obj ("CreateYukkuri");
-		create.AddComponent<CreateYukkuri> ().roomNumber = roomNumber;
+		CreateYukkuri creator = create.AddComponent<CreateYukkuri> ();
+		creator.roomNumber = roomNumber;
+		creator.yukkuriObj = Prefab ("HouseYukkuri", "Yukkuri");
+		creator.yukkuriObj.AddComponent<HouseYMove> ();
+		Box (creator.yukkuriObj);
+		// Ids of the room: none for the first, then 1, 2 in the hall, 22, 23 in JpRoom and 42, 43
+		// in KidsRoom.
+		int firstId = roomNumber == 50 ? 21 : roomNumber == 51 ? 41 : 0;
 		for (int n = 0; n < 3; n++) {
 			GameObject y = Obj ("HouseYukkuri", -3 + 3 * n, 0.5f, 3, create.transform, "Yukkuri");
 			HouseYMove traits = y.AddComponent<HouseYMove> ();
-			traits.myId = n;
+			traits.myId = n == 0 ? 0 : firstId + n;
 			traits.myNumber = n;
 			traits.taichou = 1f + n;
 			traits.kashikoi = n == 1;

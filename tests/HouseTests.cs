@@ -30,17 +30,30 @@ public class HouseTests : SceneTest {
 		Run ("click Door5");
 		Assert.Equal ("JpRoom", Application.loadedLevelName);
 		Assert.Equal (0, PlayerPrefs.GetInt ("myId1"));
-		Assert.Equal (22, PlayerPrefs.GetInt ("capMyId"));
+		Assert.Equal (22, PlayerPrefs.GetInt ("myId22"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("capMyNumber"));
 		Assert.Equal (2f, PlayerPrefs.GetFloat ("capTaichou"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("yukkuriCount"));
 	}
 
 	[Fact]
+	public void TheCarriedCreatureArrivesOnceInTheRoomItsDoorSavedItFor () {
+		Run ("load house", "wait 2");
+		Carry (1);
+		Run ("click Door5");
+		Transform create = Find ("CreateYukkuri").transform;
+		HouseYMove arrived = create.GetChild (3).GetComponent<HouseYMove> ();
+		Assert.Equal (new object[] { 21, 1, 2f, true, 30f, 1 }, new object[] { arrived.myId, arrived.myNumber, arrived.taichou, arrived.kashikoi, arrived.kuufukuTime, arrived.oldHat });
+		Assert.Equal (21, PlayerPrefs.GetInt ("myId21"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("capMyId"));
+		Run ("load JpRoom");
+		Assert.Equal (3, Find ("CreateYukkuri").transform.childCount);
+	}
+
+	[Fact]
 	public void ACreatureWithoutAnIdReservesAFreeIdOfWhereItGoes () {
 		Run ("load house", "pref myId21 21", "wait 2", "click HouseYukkuri", "click Door5");
-		Assert.Equal (22, PlayerPrefs.GetInt ("capMyId"));
-		Assert.Equal (0, PlayerPrefs.GetInt ("myId22"));
+		Assert.Equal (22, PlayerPrefs.GetInt ("myId22"));
 		Run ("load house", "pref myId1 1", "wait 2", "click HouseYukkuri", "click Door0");
 		Assert.Equal (2, PlayerPrefs.GetInt ("capMyId"));
 		for (int i = 1; i <= 80; i++) {
@@ -60,7 +73,7 @@ public class HouseTests : SceneTest {
 		Carry (1);
 		Run ("click Door6");
 		Assert.Equal ("KidsRoom", Application.loadedLevelName);
-		Assert.Equal (101, PlayerPrefs.GetInt ("capMyId"));
+		Assert.Equal (101, PlayerPrefs.GetInt ("myId101"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("capKashikoi"));
 		Assert.Equal (30f, PlayerPrefs.GetFloat ("capKuufukuTime"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("capOldHat"));
