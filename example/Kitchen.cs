@@ -6,6 +6,13 @@ public static partial class Scenes {
 	static void Kitchen () {
 		Camera (0, 30, -50).AddComponent<CameraMove> ().zPos = -50f;
 		Box (Obj ("Ground"), 60, 1, 60, layer: groundLayer);
+		// The way back to the house, beside the camera, and the player GuiDoor looks up.
+		Obj ("Player", tag: "Player");
+		GameObject door = Obj ("Door1", -5, 30, -45);
+		GuiDoor back = door.AddComponent<GuiDoor> ();
+		back.myNumber = 1;
+		back.thisIsRestaurant = true;
+		Box (door, 0.5f, 2, 0.5f);
 
 		// The pot's water, with the stove beside it and the fires beneath.
 		GameObject konro = Obj ("Konro", 15, 0, 8);
