@@ -102,7 +102,9 @@ public static partial class Scenes {
 		YukkuriFood auto = Obj ("FoodAuto", -6, 0, -4).AddComponent<YukkuriFood> ();
 		auto.autoStart = true;
 		auto.foodObj = food;
-		Obj ("FoodClick", 0, 0, -4).AddComponent<YukkuriFood> ().foodObj = food;
+		YukkuriFood click = Obj ("FoodClick", 0, 0, -4).AddComponent<YukkuriFood> ();
+		click.foodObj = food;
+		click.lockRotation = true;
 		for (int i = 0; i < 2; i++) {
 			GameObject dango = Obj ("Dango", 4 + i, 0, -4);
 			YukkuriDango chirp = dango.AddComponent<YukkuriDango> ();
