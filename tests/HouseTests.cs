@@ -248,8 +248,9 @@ public class HouseTests : SceneTest {
 				if (playing[j] > 0) {
 					heard++;
 					Assert.Equal (chirps[j].clip.name == "Chirp01" ? 2.5f : 3f, chirps[j].pitch);
-					// A 3 s clip restarted before its end would play on for longer.
-					Assert.InRange (playing[j], 1, 151);
+					// A 3 s clip at pitch 2.5 plays 1.2 s; one restarted before its end would play
+					// on for longer.
+					Assert.InRange (playing[j], 1, 61);
 				}
 			}
 		}

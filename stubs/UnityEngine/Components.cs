@@ -111,8 +111,8 @@ namespace UnityEngine
 			playedClip = clip;
 		}
 
-		// Playing from Play until the clip's length has passed.
-		public bool isPlaying => playedClip != null && Time.exactTime - playedAt < playedClip.length;
+		// Playing from Play until the clip's length, divided by the absolute pitch, has passed.
+		public bool isPlaying => playedClip != null && Time.exactTime - playedAt < playedClip.length / Math.Abs (pitch);
 	}
 
 	public class Material : Object
