@@ -24,7 +24,7 @@ public class HouseTests : SceneTest {
 	}
 
 	[Fact]
-	public void TheJpRoomDoorTakesTheCarriedCreatureToTheFirstFreeRoomId () {
+	public void TheCarriedCreatureArrivesOnceInTheJpRoomUnderTheFirstFreeRoomId () {
 		Run ("load house", "pref myId1 1", "pref myId21 21", "wait 2");
 		Carry (1);
 		Run ("click Door5");
@@ -34,17 +34,8 @@ public class HouseTests : SceneTest {
 		Assert.Equal (1, PlayerPrefs.GetInt ("capMyNumber"));
 		Assert.Equal (2f, PlayerPrefs.GetFloat ("capTaichou"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("yukkuriCount"));
-	}
-
-	[Fact]
-	public void TheCarriedCreatureArrivesOnceInTheRoomItsDoorSavedItFor () {
-		Run ("load house", "wait 2");
-		Carry (1);
-		Run ("click Door5");
-		Transform create = Find ("CreateYukkuri").transform;
-		HouseYMove arrived = create.GetChild (3).GetComponent<HouseYMove> ();
-		Assert.Equal (new object[] { 21, 1, 2f, true, 30f, 1 }, new object[] { arrived.myId, arrived.myNumber, arrived.taichou, arrived.kashikoi, arrived.kuufukuTime, arrived.oldHat });
-		Assert.Equal (21, PlayerPrefs.GetInt ("myId21"));
+		HouseYMove arrived = Find ("CreateYukkuri").transform.GetChild (3).GetComponent<HouseYMove> ();
+		Assert.Equal (new object[] { 22, 1, 2f, true, 30f, 1 }, new object[] { arrived.myId, arrived.myNumber, arrived.taichou, arrived.kashikoi, arrived.kuufukuTime, arrived.oldHat });
 		Assert.Equal (0, PlayerPrefs.GetInt ("capMyId"));
 		Run ("load JpRoom");
 		Assert.Equal (3, Find ("CreateYukkuri").transform.childCount);
