@@ -185,6 +185,8 @@ public class GuiDoor : MonoBehaviour {
 				}
 
 						} else if (myNumber == 1 || myNumber == 5 || myNumber == 6) {
+						// 1 once the carried creature is saved: it leaves, so the counts below drop by one.
+						int carried = 0;
 						if (thisIsRestaurant == false) {
 								// Only take a creature along when the target room's saved count is
 								// below capacity. Otherwise the player still changes scene, but
@@ -340,6 +342,7 @@ public class GuiDoor : MonoBehaviour {
 													PlayerPrefs.SetInt ("yukkuriCountKidsRoom", creatYukkuri.transform.childCount - 1);
 												}
 											}
+											carried = 1;
 											
 										}
 
@@ -347,10 +350,10 @@ public class GuiDoor : MonoBehaviour {
 						}
 
 							if (myNumber == 5) {				
-								PlayerPrefs.SetInt ("yukkuriCount", creatYukkuri.transform.childCount);
+								PlayerPrefs.SetInt ("yukkuriCount", creatYukkuri.transform.childCount - carried);
 								Application.LoadLevel ("JpRoom");
 							} else if (myNumber == 6) {
-								PlayerPrefs.SetInt ("yukkuriCount", creatYukkuri.transform.childCount);
+								PlayerPrefs.SetInt ("yukkuriCount", creatYukkuri.transform.childCount - carried);
 								Application.LoadLevel ("KidsRoom");
 							} else if (myNumber == 1) {
 										
@@ -359,10 +362,10 @@ public class GuiDoor : MonoBehaviour {
 								// A missing CreateYukkuri skips both.
 								if (creatYukkuri != null) {
 									if(creatYukkuri.GetComponent<CreateYukkuri> ().roomNumber == 50){
-										PlayerPrefs.SetInt ("yukkuriCountJpRoom", creatYukkuri.transform.childCount);
+										PlayerPrefs.SetInt ("yukkuriCountJpRoom", creatYukkuri.transform.childCount - carried);
 									}
 									if(creatYukkuri.GetComponent<CreateYukkuri> ().roomNumber == 51){
-										PlayerPrefs.SetInt ("yukkuriCountKidsRoom", creatYukkuri.transform.childCount);
+										PlayerPrefs.SetInt ("yukkuriCountKidsRoom", creatYukkuri.transform.childCount - carried);
 									}
 								}
 								Application.LoadLevel ("house");

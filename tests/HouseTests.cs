@@ -33,7 +33,7 @@ public class HouseTests : SceneTest {
 		Assert.Equal (22, PlayerPrefs.GetInt ("myId22"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("capMyNumber"));
 		Assert.Equal (2f, PlayerPrefs.GetFloat ("capTaichou"));
-		Assert.Equal (3, PlayerPrefs.GetInt ("yukkuriCount"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("yukkuriCount"));
 		HouseYMove arrived = Find ("CreateYukkuri").transform.GetChild (3).GetComponent<HouseYMove> ();
 		Assert.Equal (new object[] { 22, 1, 2f, true, 30f, 1 }, new object[] { arrived.myId, arrived.myNumber, arrived.taichou, arrived.kashikoi, arrived.kuufukuTime, arrived.oldHat });
 		Assert.Equal (0, PlayerPrefs.GetInt ("capMyId"));
@@ -85,6 +85,10 @@ public class HouseTests : SceneTest {
 		Assert.Equal ("house", Application.loadedLevelName);
 		Assert.Equal (3, PlayerPrefs.GetInt ("yukkuriCountKidsRoom"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("yukkuriCountJpRoom"));
+		Run ("load KidsRoom", "wait 2");
+		Carry ();
+		Run ("click Door1");
+		Assert.Equal (2, PlayerPrefs.GetInt ("yukkuriCountKidsRoom"));
 	}
 
 	[Fact]
