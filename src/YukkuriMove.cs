@@ -979,15 +979,15 @@ public class YukkuriMove : MonoBehaviour
 						jumyou++;
 				}
 			}//そうじゃない時回復
-			else
+		}
+		if (watered.Length == 0)
+		{
+			kaifuku+=Time.deltaTime;
+			// Ten seconds out of the water clears the accumulated water tiredness.
+			if(kaifuku>10)
 			{
-				kaifuku+=Time.deltaTime;
-				// Ten seconds in this branch clears the accumulated water tiredness.
-				if(kaifuku>10)
-				{
-					kaifuku=0;
-					tired=0;
-				}
+				kaifuku=0;
+				tired=0;
 			}
 		}
 

@@ -113,7 +113,10 @@ public class GardenTests : SceneTest {
 		Assert.True (All ("WaterSound(Clone)").Count () >= 2);
 		Assert.NotEmpty (All ("Naki(Clone)"));
 		Assert.Equal (Find ("ParentReimu").transform, y.transform.parent);
-		Run ("wait 20");
+		// Ten seconds on land clear the tiredness of the first second in the water.
+		Run ("move Reimu(Clone) 0 3.5 0", "wait 10.1", "move Reimu(Clone) 0 3.5 35", "wait 19.5");
+		Assert.NotEqual (60f, y.jumyou);
+		Run ("wait 1");
 		Assert.Equal (60f, y.jumyou);
 		Assert.Equal (17, y.actionType);
 		Assert.Null (y.transform.parent);
