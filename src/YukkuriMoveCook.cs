@@ -259,9 +259,9 @@ public class YukkuriMoveCook
 					nowActionTime = Random.Range (-40f, -20f);
 				}
 			
-				// Precedence reads (fire ≥ 20 and action 17) or action ≤ 2 or action 16; each of
-				// these becomes walk type 6 every frame, and the drop timer goes to -999.
-				if (fireSwitch.fireTime >= 20 && actionType == 17 || actionType <= 2 || actionType == 16) {
+				// With the fire at 20 or more, sleeping, idle (≤ 2) and dropping (16) become walk
+				// type 6 every frame, and the drop timer goes to -999.
+				if (fireSwitch.fireTime >= 20 && (actionType == 17 || actionType <= 2 || actionType == 16)) {
 					nowUnkoTime = -999;
 					sleepTime = 0;
 					actionType = 6;

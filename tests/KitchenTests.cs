@@ -72,7 +72,7 @@ public class KitchenTests : SceneTest {
 	public void AsTheFireDiesDownATiredCreatureLiesDown () {
 		Run ("load Restaurant01", "click DropFree", "wait 0.02", "click FireSwitch", "wait 21", "click FireSwitch");
 		YukkuriMoveCook y = Find ("CookReimu(Clone)").GetComponent<YukkuriMoveCook> ();
-		Assert.Equal (6, y.actionType);
+		Assert.InRange (y.actionType, 3, 14);
 		Run ("wait 12");
 		Assert.Equal (17, y.actionType);
 	}
