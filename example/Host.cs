@@ -129,7 +129,7 @@ public static class Host {
 			throw new ArgumentException ("no object named " + name);
 		}
 		foreach (Transform t in found) {
-			output.WriteLine ($"{Path (t)}  tag {t.tag}  active {t.gameObject.activeInHierarchy}  position {t.position}  rotation {Euler (t.rotation)}  scale {t.localScale}  children {t.childCount}");
+			output.WriteLine ($"{Path (t)}  tag {t.tag}  active {t.gameObject.activeInHierarchy}  position {t.position}  rotation {Euler (t.eulerAngles)}  scale {t.localScale}  children {t.childCount}");
 			foreach (Component c in t.gameObject.GetComponents<Component> ().Where (c => !(c is Transform))) {
 				var values = c.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)
 					.Select (f => (f.Name, f.GetValue (c)))
@@ -144,18 +144,10 @@ public static class Host {
 		}
 	}
 
-	// Unity's Euler angles of a rotation (about z, then x, then y), each from 0 to 360.
-	static Vector3 Euler (Quaternion q) {
-		double sinX = 2 * (q.w * q.x - q.y * q.z), m10 = 2 * (q.x * q.y + q.w * q.z), m11 = 1 - 2 * (q.x * q.x + q.z * q.z);
-		double cosX = Math.Sqrt (m10 * m10 + m11 * m11);
-		if (cosX < 1e-3) {
-			// Facing straight up or down: the whole turn about the vertical is yaw.
-			return new Vector3 (Degrees (Math.Atan2 (sinX, cosX)), Degrees (Math.Atan2 (2 * (q.w * q.y - q.x * q.z), 1 - 2 * (q.y * q.y + q.z * q.z))), 0f);
-		}
-		return new Vector3 (Degrees (Math.Atan2 (sinX, cosX)), Degrees (Math.Atan2 (2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))), Degrees (Math.Atan2 (m10, m11)));
-	}
+	// Euler angles rounded to three places for showing, each from 0 to 360.
+	static Vector3 Euler (Vector3 e) => new Vector3 (Round (e.x), Round (e.y), Round (e.z));
 
-	static float Degrees (double radians) => (float)((Math.Round (radians * 180 / Math.PI, 3) % 360 + 360) % 360);
+	static float Round (float degrees) => (float)((Math.Round (degrees, 3) % 360 + 360) % 360);
 
 	// The object and everything under it.
 	public static System.Collections.Generic.IEnumerable<Transform> All (Transform t) =>

@@ -22,11 +22,10 @@ public class YukkuriFood : MonoBehaviour {
 			food = Instantiate (foodObj, this.transform.position, this.transform.rotation)as GameObject;
 			foodScale=food.transform.localScale;
 			if (!lockRotation) {
-				// Only the yaw is random. The z angle uses the quaternion's z component, not a
-				// Euler angle.
-				food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), this.transform.rotation.z);
+				// Only the yaw is random; the roll is the spawner's.
+				food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), this.transform.eulerAngles.z);
 			} else {
-				food.transform.rotation = Quaternion.Euler (rotX, rotY, this.transform.rotation.z);
+				food.transform.rotation = Quaternion.Euler (rotX, rotY, this.transform.eulerAngles.z);
 			}
 			food.transform.parent = transform;
 		}
@@ -42,9 +41,9 @@ public class YukkuriFood : MonoBehaviour {
 				food = Instantiate (foodObj, this.transform.position, this.transform.rotation)as GameObject;
 				foodScale=food.transform.localScale;
 				if (!lockRotation) {
-					food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), transform.rotation.z);
+					food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), transform.eulerAngles.z);
 				} else {
-					food.transform.rotation = Quaternion.Euler (rotX, rotY, transform.rotation.z);
+					food.transform.rotation = Quaternion.Euler (rotX, rotY, transform.eulerAngles.z);
 				}
 				food.transform.parent = transform;
 			} else {
@@ -60,9 +59,9 @@ public class YukkuriFood : MonoBehaviour {
 			if (food == null) {
 				food = Instantiate (foodObj, this.transform.position, this.transform.rotation)as GameObject;
 				if (!lockRotation) {
-					food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), this.transform.rotation.z);
+					food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), this.transform.eulerAngles.z);
 				} else {
-					food.transform.rotation = Quaternion.Euler (rotX, rotY, this.transform.rotation.z);
+					food.transform.rotation = Quaternion.Euler (rotX, rotY, this.transform.eulerAngles.z);
 				}
 				food.transform.parent = transform;
 			} else {

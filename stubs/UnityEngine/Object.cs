@@ -321,6 +321,22 @@ namespace UnityEngine
 			set => localRotation = parentTransform == null ? value : Quaternion.Inverse (parentTransform.rotation) * value;
 		}
 
+		// Unity's Euler angles of the rotation (about z, then x, then y), each from 0 to 360.
+		public Vector3 eulerAngles {
+			get {
+				Quaternion q = rotation;
+				double sinX = 2 * (q.w * q.x - q.y * q.z), m10 = 2 * (q.x * q.y + q.w * q.z), m11 = 1 - 2 * (q.x * q.x + q.z * q.z);
+				double cosX = Math.Sqrt (m10 * m10 + m11 * m11);
+				if (cosX < 1e-3) {
+					// Facing straight up or down: the whole turn about the vertical is yaw.
+					return new Vector3 (Degrees (Math.Atan2 (sinX, cosX)), Degrees (Math.Atan2 (2 * (q.w * q.y - q.x * q.z), 1 - 2 * (q.y * q.y + q.z * q.z))), 0f);
+				}
+				return new Vector3 (Degrees (Math.Atan2 (sinX, cosX)), Degrees (Math.Atan2 (2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))), Degrees (Math.Atan2 (m10, m11)));
+			}
+		}
+
+		static float Degrees (double radians) => (float)((radians * 180 / Math.PI % 360 + 360) % 360);
+
 		public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale (parentTransform.lossyScale, localScale);
 
 		// Setting the parent keeps the world position and rotation.
