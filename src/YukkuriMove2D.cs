@@ -55,7 +55,7 @@ public class YukkuriMove2D
 				mukiTime += Time.deltaTime;
 				if (mukiTime > 5) {
 						mukiTime = Random.Range (0, 5);
-					Vector2 temp = transform.localScale;
+					Vector3 temp = transform.localScale;
 					temp.x *= -1;
 					transform.localScale = temp;
 				}
