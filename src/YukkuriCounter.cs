@@ -37,7 +37,9 @@ public class YukkuriCounter : MonoBehaviour {
 				yukkuriParent = GameObject.Find ("CreateYukkuri");
 			}
 
-			this.GetComponent<Text> ().text = yukkuriParent.transform.childCount + "/" + maxnum;
+			if (yukkuriParent != null) {
+				this.GetComponent<Text> ().text = yukkuriParent.transform.childCount + "/" + maxnum;
+			}
 		}
 		if (myNumber == 999) {
 			this.GetComponent<Text> ().text = PlayerPrefs.GetInt ("yukkuriCount") + "/" + maxnum;
