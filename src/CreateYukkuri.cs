@@ -10,7 +10,7 @@ public class CreateYukkuri : MonoBehaviour {
 	void Start () {
 		int id = PlayerPrefs.GetInt ("capMyId");
 		if (id != 0) {
-			GameObject yukkuri = Instantiate (yukkuriObj, transform.position, transform.rotation) as GameObject;
+			GameObject yukkuri = Instantiate (yukkuriObj, transform.position, transform.rotation);
 			yukkuri.name = yukkuriObj.name;
 			yukkuri.transform.parent = transform;
 			HouseYMove traits = yukkuri.GetComponent<HouseYMove> ();

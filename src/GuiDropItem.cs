@@ -52,7 +52,7 @@ public class GuiDropItem : MonoBehaviour {
 												Destroy (itemMaster.item.gameObject);
 										}
 										
-										itemMaster.item = Instantiate (dropObj) as GameObject;
+										itemMaster.item = Instantiate (dropObj);
 										// The item's spawn scale is stored in Item1master, read
 										// from the x axis only.
 										itemMaster.scale = itemMaster.item.transform.localScale.x;
@@ -67,7 +67,7 @@ public class GuiDropItem : MonoBehaviour {
 												Destroy (itemMaster.item2.gameObject);
 										}
 										
-										itemMaster.item2 = Instantiate (dropObj) as GameObject;
+										itemMaster.item2 = Instantiate (dropObj);
 										itemMaster.scale2 = itemMaster.item2.transform.localScale.x;
 										itemMaster.item2.transform.position = Camera.main.transform.position;
 										Vector3 force2 = Camera.main.transform.parent.transform.forward.normalized;
@@ -77,7 +77,7 @@ public class GuiDropItem : MonoBehaviour {
 										Destroy (itemMaster.item3.gameObject);
 									}
 									
-									itemMaster.item3 = Instantiate (dropObj) as GameObject;
+									itemMaster.item3 = Instantiate (dropObj);
 									
 									itemMaster.item3.transform.position = Camera.main.transform.position;
 									Vector3 force2 = Camera.main.transform.parent.transform.forward.normalized;
@@ -89,7 +89,7 @@ public class GuiDropItem : MonoBehaviour {
 										// in the scene.
 										itemMaster.item4.GetComponent<BombHouse>().countDown=999;
 									}
-									itemMaster.item4 = Instantiate (dropObj) as GameObject;
+									itemMaster.item4 = Instantiate (dropObj);
 									
 									itemMaster.item4.transform.position = Camera.main.transform.position;
 									Vector3 force2 = Camera.main.transform.parent.transform.forward.normalized;
@@ -104,19 +104,19 @@ public class GuiDropItem : MonoBehaviour {
 								// of the five wear prefabs.
 								wearNumber = Random.Range (1, 6);
 								if (wearNumber == 1) {
-										wear = Instantiate (wearObj01) as GameObject;
+										wear = Instantiate (wearObj01);
 								}
 								if (wearNumber == 2) {
-										wear = Instantiate (wearObj02) as GameObject;
+										wear = Instantiate (wearObj02);
 								}
 								if (wearNumber == 3) {
-										wear = Instantiate (wearObj03) as GameObject;
+										wear = Instantiate (wearObj03);
 								}
 								if (wearNumber == 4) {
-										wear = Instantiate (wearObj04) as GameObject;
+										wear = Instantiate (wearObj04);
 								}
 								if (wearNumber == 5) {
-										wear = Instantiate (wearObj05) as GameObject;
+										wear = Instantiate (wearObj05);
 								}
 								// The thrown clothing gets the tag "Okurumi". Continuous collision
 								// keeps the fast-thrown item from passing through thin colliders.

@@ -19,7 +19,7 @@ public class YukkuriFood : MonoBehaviour {
 		if (autoStart) {
 			// The food spawned at Start keeps its original scale in foodScale, which Update uses
 			// if lockFood is set.
-			food = Instantiate (foodObj, this.transform.position, this.transform.rotation)as GameObject;
+			food = Instantiate (foodObj, this.transform.position, this.transform.rotation);
 			foodScale=food.transform.localScale;
 			if (!lockRotation) {
 				// Only the yaw is random; the roll is the spawner's.
@@ -38,7 +38,7 @@ public class YukkuriFood : MonoBehaviour {
 		// every frame.
 		if (lockFood) {
 			if (food == null) {
-				food = Instantiate (foodObj, this.transform.position, this.transform.rotation)as GameObject;
+				food = Instantiate (foodObj, this.transform.position, this.transform.rotation);
 				foodScale=food.transform.localScale;
 				if (!lockRotation) {
 					food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), transform.eulerAngles.z);
@@ -57,7 +57,7 @@ public class YukkuriFood : MonoBehaviour {
 			// On click, an unlocked spawner switches between spawning food and removing the food
 			// it spawned. foodScale is not updated here.
 			if (food == null) {
-				food = Instantiate (foodObj, this.transform.position, this.transform.rotation)as GameObject;
+				food = Instantiate (foodObj, this.transform.position, this.transform.rotation);
 				if (!lockRotation) {
 					food.transform.rotation = Quaternion.Euler (rotX, Random.Range (0, 360), this.transform.eulerAngles.z);
 				} else {

@@ -290,7 +290,7 @@ public class YukkuriMove : MonoBehaviour
 				if (esaColl) {
 						//食べる音のオブジェの位置
 					Vector3 sePos = guiCake.transform.position;sePos.y+=4f;
-					GameObject sounde = Instantiate(eatSoundObj, sePos, Quaternion.Euler(0, 0, 0)) as GameObject;
+					GameObject sounde = Instantiate(eatSoundObj, sePos, Quaternion.Euler(0, 0, 0));
 					sounde.transform.position = sePos;
 					//サイズ現象
 					guiCake.GetComponent<Esa>().scale-=0.1f;
@@ -335,7 +335,7 @@ public class YukkuriMove : MonoBehaviour
 					// Resetting to 0-3 against the 6-second threshold spaces cries 3 to 6 seconds
 					// apart.
 					nakiTime = Random.Range(0f,3f);
-					GameObject nakiSound = Instantiate(nakiSoundObj) as GameObject;
+					GameObject nakiSound = Instantiate(nakiSoundObj);
 					nakiSound.transform.position = transform.position;
 				}
 			}
@@ -454,7 +454,7 @@ public class YukkuriMove : MonoBehaviour
 				//花を生む
 				if(parentFlower.transform.childCount < 20 && captured==false)
 				{
-					GameObject flower = Instantiate(myFlowerObj) as GameObject;
+					GameObject flower = Instantiate(myFlowerObj);
 					flower.transform.position = transform.position;
 					//生んだらくっつける
 					flower.transform.parent = parentFlower.transform;
@@ -807,7 +807,7 @@ public class YukkuriMove : MonoBehaviour
 					{
 						if(skinNumber != 3)
 						{
-							GameObject nima = Instantiate(mainKoObj) as GameObject;
+							GameObject nima = Instantiate(mainKoObj);
 							//サイズ小さくしておく
 							nima.GetComponent<YukkuriMove>().taichou = 0.5f;
 							nima.transform.localScale = new Vector3(0.5f , 0.5f , 0.5f);
@@ -821,7 +821,7 @@ public class YukkuriMove : MonoBehaviour
 						else
 						{
 							//肌色で別の位置の時
-							GameObject nima = Instantiate(subKoObj) as GameObject;
+							GameObject nima = Instantiate(subKoObj);
 							//サイズ小さくしておく
 							nima.GetComponent<YukkuriMove>().taichou = 0.5f;
 							nima.transform.localScale = new Vector3(0.5f , 0.5f , 0.5f);
@@ -837,7 +837,7 @@ public class YukkuriMove : MonoBehaviour
 						if(parentSub.transform.childCount < 20)
 						{
 							//小サイズから
-							GameObject nima = Instantiate(subKoObj) as GameObject;
+							GameObject nima = Instantiate(subKoObj);
 							nima.GetComponent<YukkuriMove>().taichou = 0.5f;
 							nima.transform.localScale = new Vector3(0.5f , 0.5f , 0.5f);
 							Vector3 nimaPos = transform.position;
@@ -849,7 +849,7 @@ public class YukkuriMove : MonoBehaviour
 					}
 				}
 				//うんこを産む
-				GameObject pu = Instantiate(shitObj) as GameObject;
+				GameObject pu = Instantiate(shitObj);
 				//位置を自分の体から出す
 				Vector3 shitPos = transform.position;
 				shitPos.y += 2f;
@@ -971,9 +971,9 @@ public class YukkuriMove : MonoBehaviour
 					moveVelocity += new Vector3(GetComponent<Rigidbody>().velocity.x, 10, GetComponent<Rigidbody>().velocity.z);
 					GetComponent<Rigidbody>().velocity = moveVelocity;
 					//音流してから
-					GameObject Sound = Instantiate(waterSoundObj) as GameObject;
+					GameObject Sound = Instantiate(waterSoundObj);
 					Sound.transform.position = transform.position;
-					GameObject nakiSound = Instantiate(nakiSoundObj) as GameObject;
+					GameObject nakiSound = Instantiate(nakiSoundObj);
 					nakiSound.transform.position = transform.position;
 					//6/26次死ぬまでの時間をプラス
 						jumyou++;
@@ -1074,7 +1074,7 @@ public class YukkuriMove : MonoBehaviour
 			
 			// The flag allows one entry sound until the creature leaves the water trigger.
 			waterStep = true;
-			GameObject Sound = Instantiate(waterSoundObj) as GameObject;
+			GameObject Sound = Instantiate(waterSoundObj);
 			Sound.transform.position = transform.position;
 		}
     }
