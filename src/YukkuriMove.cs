@@ -290,7 +290,7 @@ public class YukkuriMove : MonoBehaviour
 				if (esaColl) {
 						//食べる音のオブジェの位置
 					Vector3 sePos = guiCake.transform.position;sePos.y+=4f;
-					GameObject sounde = Instantiate(eatSoundObj, sePos, Quaternion.Euler(0, 0, 0));
+					GameObject sounde = Instantiate(eatSoundObj, sePos, Quaternion.identity);
 					sounde.transform.position = sePos;
 					//サイズ現象
 					guiCake.GetComponent<Esa>().scale-=0.1f;
