@@ -866,7 +866,7 @@ public class YukkuriMove : MonoBehaviour
 			else if(actionType == 17)
 			{
 				//向きランダム
-				transform.rotation = Quaternion.Euler(0, Random.Range(0, 360), 0);;
+				transform.rotation = Quaternion.Euler(0, Random.Range(0, 360), 0);
 				//倒れないように回転を制限する
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX| RigidbodyConstraints.FreezeRotationZ;
 				//寝る時間をランダムに
@@ -953,7 +953,7 @@ public class YukkuriMove : MonoBehaviour
 						actionType = 18;
 						nowActionTime = Random.Range(0f,2f);
 						//向き変えて
-						transform.rotation = Quaternion.Euler(0, Random.Range(0, 360), 0);;
+						transform.rotation = Quaternion.Euler(0, Random.Range(0, 360), 0);
 						//倒れないようにして
 						GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotationX| RigidbodyConstraints.FreezeRotationZ;
 					}
