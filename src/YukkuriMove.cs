@@ -286,7 +286,7 @@ public class YukkuriMove : MonoBehaviour
 				{
 				esaTime=0f;
 				foreach (Collider esaColl in esaAruyo) {
-					// Check that guiCake exists.
+					// Check that the cake collider exists.
 				if (esaColl) {
 						//食べる音のオブジェの位置
 					Vector3 sePos = guiCake.transform.position;sePos.y+=4f;
@@ -920,7 +920,7 @@ public class YukkuriMove : MonoBehaviour
 
 		//水の処理
 		foreach (Collider wedColl in watered ) {
-			// Check that grounded exists.
+			// Check that the water collider exists.
 			if (wedColl) {
 				waterSoundTime -=Time.deltaTime;
 				//なき声バージョン
@@ -1034,7 +1034,7 @@ public class YukkuriMove : MonoBehaviour
 						// Each overlapping drive collider cancels one hop, so two of them push the
 						// creature downward.
 						foreach (Collider driveColl in drived) {
-							// Check that grounded exists.
+							// Check that the drive collider exists.
 							if (driveColl) {
 								//体重に影響を与えるやつに乗ったら
 								moveVelocity -= new Vector3(0, 5, 0);
